@@ -30,7 +30,7 @@ namespace LanroRen
 		{
 			SortedSet<string> files = new SortedSet<string>(m_depot.Files(), StringComparer.Ordinal);
 			files.UnionWith(Directory.GetFiles(WorkspaceFolder, "*", SearchOption.AllDirectories).Select(DepotName));
-			return files.Select(f => { hkSourceControlData nd = new hkSourceControlData(m_depot.LocalPath(f)); UpdateStatus(nd); return nd; }).ToList();
+			return files.Select(f => { hkSourceControlData nd = new hkSourceControlData(m_depot.LocalPath(f)); UpdateStatus(nd); UpdateVersionHistory(nd); return nd; }).ToList();
 		}
 
 		public static string DepotName(string longFileName)
@@ -75,10 +75,12 @@ namespace LanroRen
 		{
 			int changelist = m_depot.Submit(nodes.Select(nd => DepotName(nd.LongFileName)).ToList(), description);
 			nodes.ForEach(UpdateStatus);
+			nodes.ForEach(UpdateVersionHistory);
 			return changelist > 0;
 		}
 
-		// Runs the action on every node; true when any of them succeeded
+		// Runs the action on every node; true when any of them succeeded. The history is left as it
+		// was read, as the editor refreshes it itself before a sync to a newer head.
 		static bool RunOnNodes(List<hkSourceControlData> nodes, Func<string, bool> action)
 		{
 			bool success = false;
@@ -99,7 +101,6 @@ namespace LanroRen
 			node.OpenedForEdit = opened.Any(o => o[0] == m_depot.User && o[1] == "edit");
 			node.EditedByList = opened.Where(o => o[1] == "edit").Select(o => o[0]).ToList();
 			UpdateLocalVersionNumber(node);
-			UpdateVersionHistory(node);
 		}
 	}
 }
