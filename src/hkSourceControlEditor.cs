@@ -304,7 +304,8 @@ namespace LanroRen
 			undoCheckOutButton.Text = "Undo Check Out";
 			toolTip1.SetToolTip(undoCheckOutButton, "Reverts the file, restoring the head version from the depot.");
 			syncToHeadButton.Enabled = true;
-			syncToVersionButton.Enabled = true;
+			// A restored PREBRANCH row keeps Get Selected Version disabled, as picking it does.
+			syncToVersionButton.Enabled = versionHistoryDataGrid.SelectedRows.Count == 0 || !versionHistoryDataGrid.SelectedRows[0].Cells[0].Value.ToString().Contains("PREBRANCH");
 
 			// Setup edit buttons
 			if (m_currentSCD.OpenedForEdit == true)
