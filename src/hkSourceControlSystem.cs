@@ -1,6 +1,7 @@
 /*
  * The program's link to the version-control depot: fills hkSourceControlData nodes from it and
- * runs the editor's actions on them. Each action leaves its nodes as the depot now has them.
+ * runs the editor's actions on them. Each action leaves its nodes' state as the depot now has
+ * it; only a submit reads the history again.
  */
 using System;
 using System.IO;
