@@ -71,28 +71,21 @@ namespace LanroRen.Tests
 		string[] EditedBy { get { return Editor<ListBox>("editedByListBox").Items.Cast<object>().Select(o => o.ToString()).ToArray(); } }
 		string LocalVersion { get { return Editor<Label>("localVersionNumber").Text; } }
 
+		ListView FileList { get { return Field<ListView>(m_form, "m_fileList"); } }
+		ListViewItem Item(string file) { return FileList.Items.Cast<ListViewItem>().First(i => i.Text == file); }
+		string Mark(string file) { return Item(file).SubItems[1].Text; }
+
 		// Selects the named files in the main window's list one after another, as a user does
 		void Select(params string[] files)
 		{
-			ListView list = Field<ListView>(m_form, "m_fileList");
-			list.SelectedItems.Clear();
-			foreach (string file in files) { list.Items.Cast<ListViewItem>().First(i => i.Text == file).Selected = true; }
+			FileList.SelectedItems.Clear();
+			foreach (string file in files) { Item(file).Selected = true; }
 			Application.DoEvents();
-		}
-
-		string Mark(string file)
-		{
-			return Field<ListView>(m_form, "m_fileList").Items.Cast<ListViewItem>().First(i => i.Text == file).SubItems[1].Text;
 		}
 
 		void PickRow(int row) { Grid.CurrentCell = Grid.Rows[row].Cells[0]; }
 
-		bool Click(string button)
-		{
-			Button b = Editor<Button>(button);
-			b.PerformClick();
-			return b.Enabled;
-		}
+		void Click(string button) { Editor<Button>(button).PerformClick(); }
 
 		// Answers the modal dialogs that the next click opens, one step for each form found by name.
 		// A step runs after its tick, so the timer goes on ticking inside a dialog that it opens.
