@@ -119,9 +119,11 @@ namespace LanroRen
                     }
 					else
                     {
+						versionmismatchWindow.Dispose();
 						return "Selected";
                     }
                 }
+				versionmismatchWindow.Dispose();
 			}
 			return "Error";
 		}
