@@ -1,6 +1,7 @@
 /*
- * Runs the jobs through the program as it is started: a copy of the sample depot, the main
- * window, its file list and the editor's own buttons. Modal dialogs are answered from a timer.
+ * Runs the editor's views and actions through the program as it is started: a copy of the
+ * sample depot, the main window, its file list and the editor's own buttons. Modal dialogs are
+ * answered from a timer.
  */
 using System;
 using System.IO;
@@ -116,10 +117,10 @@ namespace LanroRen.Tests
 			Assert.That(alice.Submit(new List<string> { file }, "Alice's change"), Is.GreaterThan(0));
 		}
 
-		//---------------------------------------------------------------------------- jobs
+		//---------------------------------------------------------------------------- views and actions
 
 		[Test]
-		public void Job1_SingleFileViewShowsVersionEditorsAndHistory()
+		public void SingleFileViewShowsVersionEditorsAndHistory()
 		{
 			Select("scene.hkp");
 			Assert.That(Editor<hkScratchPadBar>("scratchPadBar").NameTextBox.Text, Is.EqualTo("scene.hkp"));
@@ -137,7 +138,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job2_MultiFileViewEnablesActionsByBucket()
+		public void MultiFileViewEnablesActionsByBucket()
 		{
 			Select("notes.txt", "scene.hkp");
 			Assert.That(Editor<hkScratchPadBar>("scratchPadBar").NameTextBox.Text, Is.EqualTo("Multiple Files Selected"));
@@ -149,7 +150,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job3_GetLatestSyncsToHeadAndReloadsTheProject()
+		public void GetLatestSyncsToHeadAndReloadsTheProject()
 		{
 			Select("scene.hkp");
 			Click("syncToHeadButton");
@@ -161,7 +162,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job4_GetSelectedVersionSyncsThePickedRow()
+		public void GetSelectedVersionSyncsThePickedRow()
 		{
 			Select("scene.hkp");
 			PickRow(2);
@@ -172,7 +173,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job4_NewerHeadAsksAndLatestSyncsToIt()
+		public void NewerHeadAsksAndLatestSyncsToIt()
 		{
 			Select("scene.hkp");
 			SubmitAsAlice("scene.hkp", "scene v4");
@@ -184,7 +185,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job5_CheckOutOpensForEditAndRefreshesMarks()
+		public void CheckOutOpensForEditAndRefreshesMarks()
 		{
 			Select("scene.hkp");
 			Click("checkOutButton");
@@ -194,7 +195,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job6_UndoRevertsEditsAndDropsAdds()
+		public void UndoRevertsEditsAndDropsAdds()
 		{
 			Select("scene.hkp");
 			Click("checkOutButton");
@@ -212,7 +213,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job7_AddOpensTheFileForAdd()
+		public void AddOpensTheFileForAdd()
 		{
 			Select("notes.txt");
 			Click("addButton");
@@ -222,7 +223,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job8_CheckInSubmitsOneChangelist()
+		public void CheckInSubmitsOneChangelist()
 		{
 			Select("models/rock.obj");
 			Click("checkOutButton");
@@ -246,7 +247,7 @@ namespace LanroRen.Tests
 		}
 
 		[Test]
-		public void Job9_DataChangeKeepsThePickedRowAndANewSelectionForgetsIt()
+		public void DataChangeKeepsThePickedRowAndANewSelectionForgetsIt()
 		{
 			Select("scene.hkp");
 			PickRow(2);
