@@ -404,7 +404,7 @@ namespace LanroRen
 				// row. The label shows LocalVersionNumber as read after the sync.
 				for (int i = 0; i < versionHistoryDataGrid.Rows.Count; i++)
 				{
-					versionHistoryDataGrid.Rows[i].DefaultCellStyle.BackColor = Color.FromArgb(255,255,255);
+					versionHistoryDataGrid.Rows[i].DefaultCellStyle.BackColor = Color.White;
 					versionHistoryDataGrid.Rows[i].Cells[0].Value = versionHistoryDataGrid.Rows[i].Cells[0].Value.ToString().Replace("*", "");
 				}
 				versionHistoryDataGrid.SelectedRows[0].DefaultCellStyle.BackColor = Color.Yellow;
@@ -461,7 +461,7 @@ namespace LanroRen
 						}
 						else
 						{
-							versionHistoryDataGrid.Rows[i].DefaultCellStyle.BackColor = Color.FromArgb(255,255,255);
+							versionHistoryDataGrid.Rows[i].DefaultCellStyle.BackColor = Color.White;
 							versionHistoryDataGrid.Rows[i].Cells[0].Value = ver.ToString();
 						}
 					}
